@@ -1,0 +1,9 @@
+using TMPro;
+using UnityEngine;
+
+namespace TMPro.Examples
+{
+    public class TeleType : MonoBehaviour
+    {
+    }
+}

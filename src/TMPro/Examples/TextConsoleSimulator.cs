@@ -1,0 +1,10 @@
+using TMPro;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace TMPro.Examples
+{
+    public class TextConsoleSimulator : MonoBehaviour
+    {
+    }
+}
