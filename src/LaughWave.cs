@@ -4,7 +4,7 @@ using UnityEngine;
 /// Projectile that flies straight, damages the player once, and dies on hit, on walls or ground, or
 /// after lifeTime.
 /// </summary>
-public class LaughWave : MonoBehaviour
+public partial class LaughWave : MonoBehaviour
 {
     public float speed = 15f;
     public int damage = 15; // Can azaltır

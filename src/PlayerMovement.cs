@@ -21,6 +21,7 @@ public class PlayerMovement : MonoBehaviour
     /// </summary>
     public float fallMultiplier = 2.5f;
     public float lowJumpMultiplier = 2f;
+    public float lastJumpTime; // Son ziplamanin zamani (Trampoline okur)
 
     [Header("Duvar Tırmanma (Wall Jump)")]
     public Transform wallCheck;

@@ -177,6 +177,13 @@ public class WorldBossController : MonoBehaviour
     
 
     // --- YARDIMCI FONKSİYONLAR ---
+    void StopPlayer()
+    {
+        // Olduğu yerde dur: yatay hız sıfırlanır, düşüş korunur
+        Rigidbody2D rb = GetComponent<Rigidbody2D>();
+        if (rb != null) rb.linearVelocity = new Vector2(0f, rb.linearVelocity.y);
+    }
+
     void Flip()
     {
         // Negating x scale mirrors this object together with every child transform.
