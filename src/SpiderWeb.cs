@@ -47,6 +47,7 @@ public class SpiderWeb : MonoBehaviour
                 tavanScripti.groundLayer = this.groundLayer;
                 // mask2Prefab degerini de aktar
                 tavanScripti.mask2Prefab = GetComponent<CeilingSpider>().mask2Prefab;
+                tavanScripti.ledgeCheck = GetComponent<CeilingSpider>().ledgeCheck;
 
                 StartCoroutine(ClimbToPoint(hit.point));
             }

@@ -29,8 +29,8 @@ public class WorldBossController : MonoBehaviour
     public float fireDuration = 1.5f; // Ateşin yaşayacağı süre
 
     // Değişkenler
-    private bool isWorld1 = false;
-    private bool isWorld2 = false;
+    public bool isWorld1 = false;
+    public bool isWorld2 = false;
     private int momentumCount = 0;
 
     void Update()
