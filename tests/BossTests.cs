@@ -63,6 +63,18 @@ public class BossTests : Play
     }
 
     [Fact]
+    public void BossHeavyComboOnALowRollThrowsALaughWave()
+    {
+        Player(1f, 0f);
+        BossHeavyController boss = Make<BossHeavyController>("Boss", 0f, 0f);
+        boss.laughWavePrefab = Prefab("Wave");
+        boss.requiredMomentum = 0;
+        Random.InitState(14); // Random.Range(1, 100) gives 4
+        Engine.Play(2.2f);
+        Assert.Equal(Vector3.zero, Assert.Single(Engine.Find("Wave(Clone)")).transform.position);
+    }
+
+    [Fact]
     public void HeavyFlamerFiresLeftThenRightAndBurnsEachOut()
     {
         HeavyFlamer flamer = Make<HeavyFlamer>("Flamer");

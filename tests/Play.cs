@@ -5,7 +5,8 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test starts on an empty scene of the stand-in and reads what the game logs.
+// Each test starts on an empty scene of the stand-in, with Random seeded the same, and reads what
+// the game logs.
 public abstract class Play : IDisposable
 {
     readonly TextWriter console = Console.Out;
