@@ -22,7 +22,7 @@ namespace UnityEngine
         public static void LogException(Exception exception) => Console.WriteLine($"{exception.GetType().Name}: {exception.Message}");
     }
 
-    public enum KeyCode { None = 0, Alpha0 = 48, Alpha1 = 49, Alpha2 = 50, Alpha3 = 51, F = 102, Mouse0 = 323, Mouse1 = 324, Mouse2 = 325 }
+    public enum KeyCode { None = 0, Alpha0 = 48, Alpha1 = 49, Alpha2 = 50, Alpha3 = 51, F = 102, Mouse0 = 323 }
 
     public static class Input
     {
