@@ -55,14 +55,14 @@ namespace UnityEngine
             Time.deltaTime = dt * Time.timeScale;
             Time.now += Time.deltaTime;
             Input.NextFrame();
-            foreach (MonoBehaviour b in Behaviours())
+            foreach (MonoBehaviour b in Live<MonoBehaviour>())
             {
                 if (b.started || !b.running) continue;
                 b.started = true;
                 if (b.Send("Start") is IEnumerator routine) b.StartCoroutine(routine);
             }
             Physics2D.Step(Time.deltaTime);
-            foreach (MonoBehaviour b in Behaviours())
+            foreach (MonoBehaviour b in Live<MonoBehaviour>())
             {
                 if (b.started && b.running) b.Send("Update");
             }
@@ -83,7 +83,8 @@ namespace UnityEngine
 
         internal static IEnumerable<GameObject> Live() => objects.Where(g => g.inScene && g.activeInHierarchy);
 
-        static List<MonoBehaviour> Behaviours() => Live().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+        // The components of that type on the scene's active objects.
+        internal static List<T> Live<T>() => Live().SelectMany(g => g.components.OfType<T>()).ToList();
 
         internal static void SendToObject(GameObject g, string message, object arg)
         {

@@ -140,7 +140,7 @@ namespace UnityEngine
         internal static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
 
         static List<Collider2D> Colliders(int layerMask = -1)
-            => Engine.Live().SelectMany(g => g.components.OfType<Collider2D>()).Where(c => c.enabled && (layerMask & 1 << c.gameObject.layer) != 0).ToList();
+            => Engine.Live<Collider2D>().Where(c => c.enabled && (layerMask & 1 << c.gameObject.layer) != 0).ToList();
 
         public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask)
             => Colliders(layerMask).FirstOrDefault(c => c.Gap(point) <= radius);
@@ -161,7 +161,7 @@ namespace UnityEngine
         internal static void Step(float dt)
         {
             if (dt <= 0f) return;
-            foreach (Rigidbody2D body in Engine.Live().SelectMany(g => g.components.OfType<Rigidbody2D>()).ToList()) body.Step(dt);
+            foreach (Rigidbody2D body in Engine.Live<Rigidbody2D>()) body.Step(dt);
             List<Collider2D> all = Colliders();
             var now = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < all.Count; i++)
