@@ -44,7 +44,7 @@ namespace UnityEngine
         // Distance from a point to the shape, 0 inside.
         internal abstract float Gap(Vector2 p);
 
-        // Distance along a ray to the shape; infinity when it misses or starts inside.
+        // Distance along a ray to the shape; infinity when it misses, 0 when it starts inside or on it.
         internal abstract float Cast(Vector2 origin, Vector2 direction);
 
         internal bool Overlaps(Collider2D other)
@@ -66,7 +66,7 @@ namespace UnityEngine
         {
             Vector2 m = origin - center;
             float b = Vector2.Dot(m, direction), c = Vector2.Dot(m, m) - radius * radius, disc = b * b - c;
-            return c <= 0f || b > 0f || disc < 0f ? float.PositiveInfinity : -b - MathF.Sqrt(disc);
+            return c <= 0f ? 0f : b > 0f || disc < 0f ? float.PositiveInfinity : -b - MathF.Sqrt(disc);
         }
     }
 
@@ -80,8 +80,8 @@ namespace UnityEngine
         internal override float Cast(Vector2 origin, Vector2 direction)
         {
             float near = 0f, far = float.PositiveInfinity;
-            if (Gap(origin) == 0f
-                || !Slab(origin.x, direction.x, center.x, size.x, ref near, ref far)
+            if (Gap(origin) == 0f) return 0f;
+            if (!Slab(origin.x, direction.x, center.x, size.x, ref near, ref far)
                 || !Slab(origin.y, direction.y, center.y, size.y, ref near, ref far)) return float.PositiveInfinity;
             return near;
         }

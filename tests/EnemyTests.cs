@@ -123,6 +123,10 @@ public class EnemyTests : Play
         Assert.Equal(handed, (climber.groundLayer.value, climber.mask2Prefab, climber.ledgeCheck));
         Assert.InRange(web.transform.position.y, 4.4f, 4.5f);
         Assert.InRange(line.GetPosition(1).y, 4.4f, 4.5f);
+        float x = climber.transform.position.x;
+        Engine.Play(0.2f);
+        Assert.Equal(0f, climber.transform.eulerAngles.z);
+        Assert.True(climber.transform.position.x > x);
         Assert.DoesNotContain("Exception", log.ToString());
         web.DetachFromCeiling();
         Engine.Frame();
