@@ -80,7 +80,6 @@ namespace UnityEngine
         internal override float Cast(Vector2 origin, Vector2 direction)
         {
             float near = 0f, far = float.PositiveInfinity;
-            if (Gap(origin) == 0f) return 0f;
             if (!Slab(origin.x, direction.x, center.x, size.x, ref near, ref far)
                 || !Slab(origin.y, direction.y, center.y, size.y, ref near, ref far)) return float.PositiveInfinity;
             return near;
