@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Patrols a ceiling, drops toward the player when it is directly above the ray, then dies and
+/// Patrols a ceiling, drops toward the player when the player is directly below it, then dies and
 /// leaves a mask.
 /// </summary>
 public class CeilingSpider : MonoBehaviour
@@ -29,8 +29,8 @@ public class CeilingSpider : MonoBehaviour
         RaycastHit2D ledgeInfo = Physics2D.Raycast(ledgeCheck.position, Vector2.up, 0.1f, groundLayer);
         
         // With no ceiling at the ledge check, the spider turns 180 degrees, so moving along local
-        // right sends it the other way.
-        if(ledgeInfo.collider == null) transform.eulerAngles = new Vector3(0, 0, 180f); // Ters dön
+        // right sends it the other way. While it drops it stays upright, so local down stays down.
+        if(ledgeInfo.collider == null && !isDropping) transform.eulerAngles = new Vector3(0, 0, 180f); // Ters dön
         else transform.eulerAngles = new Vector3(0, 0, 0f); // Düz dön
 
         // İleri git
@@ -41,7 +41,7 @@ public class CeilingSpider : MonoBehaviour
 
         // The ray has no layer mask, so the first collider on it decides, and anything in between
         // hides the player.
-        RaycastHit2D hit = Physics2D.Raycast(transform.position, Vector2.up, detectRange);
+        RaycastHit2D hit = Physics2D.Raycast(transform.position, Vector2.down, detectRange); // Altındaki Player'a bak
         if(hit.collider != null && hit.collider.CompareTag("Player") && !isDropping)
         {
             // Set before the coroutine starts so later frames cannot start a second drop.

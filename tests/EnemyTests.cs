@@ -72,21 +72,25 @@ public class EnemyTests : Play
         return spider;
     }
 
+    // The spider hangs at y 4 under the ceiling, its ledge check a child above it; the player is
+    // below, and the ledge check leaves the ceiling as the spider drops.
     [Fact]
     public void CeilingSpiderPatrolsThenDropsOnThePlayerAndLeavesAMask()
     {
         MainCamera();
         Ceiling(20f);
-        Player(0.5f, 2f).GetComponent<CircleCollider2D>().radius = 0.3f;
+        Player(0.5f, 1f).GetComponent<CircleCollider2D>().radius = 0.3f;
         CeilingSpider spider = Spider(4.45f);
+        spider.transform.position = new Vector3(0f, 4f);
+        spider.ledgeCheck.parent = spider.transform;
         Engine.Play(0.3f);
         Assert.Equal(0f, spider.transform.eulerAngles.z);
         Assert.InRange(spider.transform.position.x, 0.15f, 0.3f);
-        Assert.Equal(0f, spider.transform.position.y);
+        Assert.Equal(4f, spider.transform.position.y);
         Engine.Play(1.5f);
         Assert.True(spider == null);
         Vector3 mask = Engine.Find("Mask2(Clone)")[0].transform.position;
-        Assert.InRange(mask.y, -3.6f, -3.49f);
+        Assert.InRange(mask.y, 0.4f, 0.51f);
     }
 
     [Fact]
