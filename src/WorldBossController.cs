@@ -32,6 +32,7 @@ public class WorldBossController : MonoBehaviour
     public bool isWorld1 = false;
     public bool isWorld2 = false;
     private int momentumCount = 0;
+    private bool isAttacking = false; // Bir saldırı turu sürüyor mu?
 
     void Update()
     {
@@ -62,8 +63,8 @@ public class WorldBossController : MonoBehaviour
             // Radardaysa hareket et
             MoveTowardsPlayer();
             
-            // Saldırı rutinini başlat
-            StartCoroutine(AttackRoutine());
+            // Saldırı rutinini başlat (önceki tur bitmediyse bekle)
+            if(!isAttacking) StartCoroutine(AttackRoutine());
         }
         else
         {
@@ -108,6 +109,8 @@ public class WorldBossController : MonoBehaviour
     // --- SALDIRI MANTIĞI ---
     IEnumerator AttackRoutine()
     {
+        isAttacking = true;
+
         // World1 Davranışları
         if (isWorld1)
         {
@@ -128,6 +131,7 @@ public class WorldBossController : MonoBehaviour
                  {
                      GameObject laughWave = Instantiate(laughWavePrefab, transform.position, Quaternion.identity);
                  }
+                 momentumCount = 0; // Saldırı bitince momentum sıfırlanır
             }
         }
         else if(isWorld2)
@@ -143,10 +147,12 @@ public class WorldBossController : MonoBehaviour
             }
             else // ATEŞ 
             {
-                // ATEŞ SALDIRISI
-                StartCoroutine(FireStrikeRoutine());
+                // ATEŞ SALDIRISI (bitene kadar yeni tur yok)
+                yield return StartCoroutine(FireStrikeRoutine());
             }
         }
+
+        isAttacking = false;
     }
 
     // --- ATEŞ YAK & SÖNDÜR RUTİNİ ---

@@ -119,9 +119,13 @@ public class BossTests : Play
         Assert.Equal(-1f, boss.transform.localScale.x);
         Assert.InRange(Vector2.Distance(boss.transform.position, player.transform.position), 0.9f, 1f);
         Assert.Equal(0, Count("Wave(Clone)"));
-        Engine.Play(1.2f);
+        // One pass at a time, every 2 s: momentum 1 to 3, then a wave at about 8 s.
+        Engine.Play(7.2f);
         Assert.Contains("MOMENTUM YÜKLENDİ -> 3", log.ToString());
-        Assert.True(Count("Wave(Clone)") > 0);
+        Assert.Equal(1, Count("Wave(Clone)"));
+        // The wave spent the momentum, so the next three passes charge it again.
+        Engine.Play(6f);
+        Assert.Equal(1, Count("Wave(Clone)"));
     }
 
     [Fact]
@@ -129,11 +133,14 @@ public class BossTests : Play
     {
         Player(3f, 0f);
         WorldBossController boss = WorldBoss(false);
-        Engine.Play(2.2f);
+        Engine.Play(8.2f);
         Assert.Equal((false, true), (boss.bossVisualWorld1.activeSelf, boss.bossVisualWorld2.activeSelf));
         Assert.Equal(Vector3.zero, boss.transform.position);
-        Assert.True(Count("Flame(Clone)") >= 2);
+        Assert.Equal(2, Count("Flame(Clone)"));
         Assert.Equal(0, Count("Wave(Clone)"));
+        // The next pass starts after the strike has ended and reset the momentum.
+        Engine.Play(2f);
+        Assert.Equal(0, Count("Flame(Clone)"));
     }
 
     [Fact]
