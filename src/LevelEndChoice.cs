@@ -62,7 +62,7 @@ public class LevelEndChoice : MonoBehaviour
             PlayerHealth playerScript = playerMagicScript.GetComponent<PlayerHealth>();
             if (playerScript != null)
             {
-                playerScript.TakeDamage(-playerScript.maxHealth); // Negatif hasar = Can arttirir
+                playerScript.TakeDamage(playerScript.maxHealth - 100); // Negatif hasar = Can arttirir (tam can 100)
             }
         }
     }

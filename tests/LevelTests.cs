@@ -159,8 +159,9 @@ public class LevelTests : Play
         choice.interactionPointScript = Make<InteractionPoint>("Point");
         choice.SetInRange(true);
         Assert.True(choice.pressEText.activeSelf);
+        player.TakeDamage(70);
         choice.ShowPanel();
-        Assert.Equal((true, 0f, 200), (choice.choicePanel.activeSelf, Time.timeScale, player.maxHealth));
+        Assert.Equal((true, 0f, 100), (choice.choicePanel.activeSelf, Time.timeScale, player.maxHealth));
         choice.SelectMagicMask();
         Assert.Equal((1, false, 1f, false), (choice.playerMagicScript.GetMaskCount(1), choice.choicePanel.activeSelf, Time.timeScale, choice.interactionPointScript.gameObject.activeSelf));
         choice.ShowPanel();
