@@ -29,10 +29,10 @@ public class Trampoline : MonoBehaviour
         // Eger Spring_Top ise kendi uzerindeki (Parent) scripti pasif yap, sadece cocuktaki calissin.
         if (this.gameObject.name == "Spring_Top")
         {
-            // Cocuksa patronu (Parent) olan Spring_Base pasif olsun
+            // Cocuksa patronu (Parent) olan Spring_Base'in scripti pasif olsun (obje kapanirsa cocuk da kapanir)
             if (transform.parent != null)
             {
-                transform.parent.gameObject.SetActive(false);
+                transform.parent.GetComponent<Trampoline>().enabled = false;
             }
         }
     }
@@ -57,11 +57,11 @@ public class Trampoline : MonoBehaviour
             if (collision.relativeVelocity.y <= -0.5f)
             {
                 // 1. Gucu Hesapla
-                float cooldownScore = playerControl.lastJumpTime - resetTime; // Onceki ziplamadan ne kadar zaman gecti?
+                float cooldownScore = Time.time - playerControl.lastJumpTime; // Onceki ziplamadan ne kadar zaman gecti?
                 // The force starts at baseForce, which is 300 with the defaults.
                 float force = baseForce;
                 // Eger cooldown suresi icindeyse (pesi pesine basiyorsa)
-                if(cooldownScore > 0) 
+                if(cooldownScore < resetTime) 
                 {
                     // With the bonus the force is 300 + 600 = 900, still under the 1200 cap that
                     // the clamp enforces.

@@ -82,6 +82,7 @@ public class LevelTests : Play
     public void TrampolineLaunchesALandingPlayerAndShakesTheCamera()
     {
         Trampoline trampoline = Bounce(2f, 0f, out Rigidbody2D body);
+        body.GetComponent<PlayerMovement>().lastJumpTime = 0.25f; // 0.25 s before it lands
         KameraTitret camera = Make<KameraTitret>("Camera", 0f, 1f);
         SpriteRenderer sprite = trampoline.GetComponent<SpriteRenderer>();
         for (int i = 0; i < 60 && sprite.sprite != trampoline.tamGerginSprite; i++) Engine.Frame();
@@ -100,7 +101,7 @@ public class LevelTests : Play
     public void TrampolineAddsTheMultiplierAfterARecentJump()
     {
         Trampoline trampoline = Bounce(1f, 3f, out Rigidbody2D body);
-        body.GetComponent<PlayerMovement>().lastJumpTime = 1f;
+        body.GetComponent<PlayerMovement>().lastJumpTime = Time.time; // just before it lands
         for (int i = 0; i < 60 && body.linearVelocity.y < 0f; i++) Engine.Frame();
         Engine.Frame();
         Assert.Equal((900f - 9.81f) / 60f, body.linearVelocity.y, 3);
@@ -118,12 +119,16 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void SpringTopSwitchesItsParentOff()
+    public void SpringTopSwitchesOffItsParentsTrampolineAndLaunches()
     {
-        var springBase = new GameObject("Spring_Base");
-        Make<Trampoline>("Spring_Top").transform.parent = springBase.transform;
+        Trampoline springBase = Make<Trampoline>("Spring_Base");
+        Trampoline top = Bounce(1f, 3f, out Rigidbody2D body);
+        top.name = "Spring_Top";
+        top.transform.parent = springBase.transform;
+        for (int i = 0; i < 60 && body.linearVelocity.y < 0f; i++) Engine.Frame();
         Engine.Frame();
-        Assert.False(springBase.activeSelf);
+        Assert.Equal((true, false), (springBase.gameObject.activeSelf, springBase.enabled));
+        Assert.True(body.linearVelocity.y > 0f);
     }
 
     [Fact]
