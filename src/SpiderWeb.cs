@@ -62,8 +62,11 @@ public class SpiderWeb : MonoBehaviour
             // MoveTowards never overshoots, and the loop ends once the vertical gap is 0.1 or
             // less.
             transform.position = Vector2.MoveTowards(transform.position, targetPoint, climbSpeed * Time.deltaTime);
-            lineRenderer.SetPosition(0, shootPoint.position); // Ağ çekilirken çizgi düşmesin
-            lineRenderer.SetPosition(1, transform.position);
+            if (lineRenderer != null)
+            {
+                lineRenderer.SetPosition(0, shootPoint.position); // Ağ çekilirken çizgi düşmesin
+                lineRenderer.SetPosition(1, targetPoint); // Ağın tutunduğu nokta
+            }
             yield return null;
         }
     }

@@ -103,30 +103,39 @@ public class EnemyTests : Play
         Assert.Equal(-1.5f, spider.transform.position.x, 3);
     }
 
-    [Fact]
-    public void SpiderWebCatchesTheCeilingAndClimbsAsACeilingSpider()
+    // A spider whose settings sit in a disabled CeilingSpider, with a web, clicked at the ceiling
+    // above it.
+    static SpiderWeb WebUnderCeiling()
     {
         MainCamera();
         Ceiling(10f);
         CeilingSpider old = Spider(0f);
         old.enabled = false;
         old.ledgeCheck.parent = old.transform;
-        var line = old.gameObject.AddComponent<LineRenderer>();
         SpiderWeb web = old.gameObject.AddComponent<SpiderWeb>();
         web.groundLayer = old.groundLayer;
-        web.lineRenderer = line;
-        web.shootPoint = old.transform;
         Input.mousePosition = new Vector3(Screen.width / 2f, Screen.height * 0.9f);
         Input.Press(KeyCode.Mouse0);
+        return web;
+    }
+
+    [Fact]
+    public void SpiderWebCatchesTheCeilingAndClimbsAsACeilingSpider()
+    {
+        SpiderWeb web = WebUnderCeiling();
+        CeilingSpider old = web.GetComponent<CeilingSpider>();
+        var line = web.gameObject.AddComponent<LineRenderer>();
+        web.lineRenderer = line;
+        web.shootPoint = web.transform;
         Engine.Frame();
         Assert.False(web.enabled);
+        Assert.Equal(new Vector3(0f, 4.5f), line.GetPosition(1));
         var handed = (old.groundLayer.value, old.mask2Prefab, old.ledgeCheck);
         Object.Destroy(old);
         Engine.Play(0.5f);
         CeilingSpider climber = web.GetComponent<CeilingSpider>();
         Assert.Equal(handed, (climber.groundLayer.value, climber.mask2Prefab, climber.ledgeCheck));
         Assert.InRange(web.transform.position.y, 4.4f, 4.5f);
-        Assert.InRange(line.GetPosition(1).y, 4.4f, 4.5f);
         float x = climber.transform.position.x;
         Engine.Play(0.2f);
         Assert.Equal(0f, climber.transform.eulerAngles.z);
@@ -137,5 +146,13 @@ public class EnemyTests : Play
         Assert.False(line.enabled);
         Assert.Null(climber.GetComponent<SpiderWeb>());
         Assert.True(climber != null);
+    }
+
+    [Fact]
+    public void SpiderWebWithNoLineStillClimbs()
+    {
+        SpiderWeb web = WebUnderCeiling();
+        Engine.Play(0.5f);
+        Assert.InRange(web.transform.position.y, 4.4f, 4.5f);
     }
 }
