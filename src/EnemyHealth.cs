@@ -27,7 +27,8 @@ public class EnemyHealth : MonoBehaviour
         // Görsel Efekt
         StartCoroutine(HitEffect());
 
-        if (maxHealth <= 0)
+        // Only the hit that takes health to 0 kills, so two hits in one frame die once.
+        if (maxHealth <= 0 && maxHealth + damage > 0)
         {
             // Destroying the object also stops the hit effect coroutine started just above.
             Die();
