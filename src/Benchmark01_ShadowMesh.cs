@@ -63,6 +63,7 @@ public class Benchmark01_ShadowMesh : MonoBehaviour
         else
         {
             TextMesh m_textMesh = gameObject.AddComponent<TextMesh>();
+            m_textMesh.font = TextMeshFont;
             m_textMesh.fontSize = 14;
             m_textMesh.alignment = TextAlignment.Center;
 

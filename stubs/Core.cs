@@ -147,6 +147,7 @@ namespace UnityEngine
     public class TextMesh : Component
     {
         public string text;
+        public Font font;
         public int fontSize;
         public TextAlignment alignment;
     }

@@ -58,13 +58,14 @@ public class TextTests : Play
         parent.transform.position = new Vector3(5f, 5f);
         Benchmark01_ShadowMesh mesh = Make<Benchmark01_ShadowMesh>("Mesh");
         mesh.BenchmarkType = 1;
+        mesh.TextMeshFont = new Font();
         mesh.transform.parent = parent.transform;
         Engine.Frame();
         TextMeshPro label = pro.GetComponent<TextMeshPro>();
         Assert.Equal((pro.TMProFont, 14f, TextAlignmentOptions.Center, "Cube - 11"), (label.font, label.fontSize, label.alignment, label.text));
         Assert.Equal(new Vector3(0f, -2f, 0f), pro.transform.position);
         TextMesh text = mesh.GetComponent<TextMesh>();
-        Assert.Equal((14, TextAlignment.Center, "Cube - 11"), (text.fontSize, text.alignment, text.text));
+        Assert.Equal((mesh.TextMeshFont, 14, TextAlignment.Center, "Cube - 11"), (text.font, text.fontSize, text.alignment, text.text));
         Assert.Equal(new Vector3(0f, -2f, 0f), mesh.transform.localPosition);
     }
 
@@ -75,12 +76,13 @@ public class TextTests : Play
         pro.TMProFont = new TMP_FontAsset();
         Benchmark01 mesh = Make<Benchmark01>("Mesh");
         mesh.BenchmarkType = 1;
+        mesh.TextMeshFont = new Font();
         Engine.Frame();
         TextMeshPro label = pro.GetComponent<TextMeshPro>();
         Assert.Equal((pro.TMProFont, 400f, TextAlignmentOptions.Center, Color.white, "Cube - 11"), (label.font, label.fontSize, label.alignment, label.color, label.text));
         Assert.Equal(new Vector3(0f, -2f, 0f), pro.transform.position);
         TextMesh text = mesh.GetComponent<TextMesh>();
-        Assert.Equal((400, TextAlignment.Center, "Cube - 11"), (text.fontSize, text.alignment, text.text));
+        Assert.Equal((mesh.TextMeshFont, 400, TextAlignment.Center, "Cube - 11"), (text.font, text.fontSize, text.alignment, text.text));
     }
 
     [Fact]

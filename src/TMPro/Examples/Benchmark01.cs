@@ -68,6 +68,7 @@ namespace TMPro.Examples
             else
             {
                 TextMesh m_textMesh = gameObject.AddComponent<TextMesh>();
+                m_textMesh.font = TextMeshFont;
                 m_textMesh.fontSize = 400;
                 m_textMesh.alignment = TextAlignment.Center;
 
