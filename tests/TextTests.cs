@@ -93,11 +93,12 @@ public class TextTests : Play
         var legacy = new GameObject("Legacy", typeof(RectTransform)).AddComponent<Benchmark01_UGUI>();
         legacy.BenchmarkType = 1;
         legacy.canvas = canvas.GetComponent<Canvas>();
-        Engine.Frame();
+        legacy.TextMeshFont = new Font();
+        Engine.Play(0.1f);
         TextMeshProUGUI label = pro.GetComponent<TextMeshProUGUI>();
         Assert.Equal((48f, Color.white, "Cube - 11"), (label.fontSize, label.color, label.text));
         Assert.Equal(new Vector3(0f, -2f, 0f), pro.GetComponent<RectTransform>().localPosition);
-        Assert.Equal(48, legacy.GetComponent<Text>().fontSize);
+        Assert.Equal((legacy.TextMeshFont, 48), (legacy.GetComponent<Text>().font, legacy.GetComponent<Text>().fontSize));
         GameObject[] clones = Engine.Find("Legacy(Clone)");
         Assert.Equal(12, clones.Length);
         for (int i = 0; i < 12; i++)
@@ -105,6 +106,7 @@ public class TextTests : Play
             Assert.Same(canvas.transform, clones[i].transform.parent);
             Assert.Equal("Cube - " + i, clones[i].GetComponent<Text>().text);
         }
+        Assert.DoesNotContain("Exception", log.ToString());
     }
 
     [Fact]
