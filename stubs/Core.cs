@@ -154,9 +154,11 @@ namespace UnityEngine
 
     public static class RectTransformUtility
     {
-        // For an overlay canvas with no camera: the point less the rectangle's position.
+        // The point less the rectangle's position; a camera first maps the screen point into the
+        // world (an overlay canvas has none).
         public static bool ScreenPointToLocalPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector2 localPoint)
         {
+            if (cam != null) screenPoint = cam.ScreenToWorldPoint(screenPoint);
             localPoint = screenPoint - (Vector2)rect.position;
             return true;
         }

@@ -90,9 +90,11 @@ namespace TMPro
 
     public static class TMP_TextUtilities
     {
-        // The index of the link whose characters' cells hold the point, else -1.
+        // The index of the link whose characters' cells hold the point, else -1. A camera maps the
+        // screen point into the world; with none (an overlay canvas) they are the same.
         public static int FindIntersectingLink(TMP_Text text, Vector3 position, Camera camera)
         {
+            if (camera != null) position = camera.ScreenToWorldPoint(position);
             Vector3 origin = text.transform.position;
             if (position.x < origin.x || position.y > origin.y || position.y < origin.y - text.fontSize) return -1;
             int cell = (int)((position.x - origin.x) / (text.fontSize / 2f));

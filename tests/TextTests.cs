@@ -153,21 +153,26 @@ public class TextTests : Play
         return text;
     }
 
+    // The canvas renders through a camera that sees the world 100 units left of the screen.
     [Fact]
     public void TextSelectorAShowsTheLinkIdAtThePointer()
     {
         TextMeshProUGUI text = LinkText(out RectTransform prefab);
+        Camera camera = new GameObject("Camera").AddComponent<Camera>();
+        camera.orthographicSize = Screen.height / 2f;
+        camera.transform.position = new Vector3(Screen.width / 2f - 100f, Screen.height / 2f);
+        text.canvas.worldCamera = camera;
         var selector = text.gameObject.AddComponent<TMP_TextSelector_A>();
         typeof(TMP_TextSelector_A).GetField("TextPopup_Prefab_01", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(selector, prefab);
-        selector.OnPointerEnter(new PointerEventData { position = new Vector2(5f, 490f) });
+        selector.OnPointerEnter(new PointerEventData { position = new Vector2(105f, 490f) });
         Assert.Equal(0, Count("Popup(Clone)"));
-        selector.OnPointerEnter(new PointerEventData { position = new Vector2(35f, 490f) });
+        selector.OnPointerEnter(new PointerEventData { position = new Vector2(135f, 490f) });
         GameObject popup = Engine.Find("Popup(Clone)")[0];
         var rect = popup.GetComponent<RectTransform>();
         Assert.Same(text.transform, rect.parent);
         Assert.Equal("home", popup.GetComponent<TextMeshProUGUI>().text);
         Assert.Equal(new Vector2(50f, 30f), rect.sizeDelta);
-        Assert.Equal(new Vector2(25f, 470f), rect.anchoredPosition);
+        Assert.Equal(new Vector2(35f, -10f), rect.anchoredPosition);
         selector.OnPointerExit(new PointerEventData());
         Assert.False(popup.activeSelf);
     }

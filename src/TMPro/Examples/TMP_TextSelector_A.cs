@@ -28,10 +28,10 @@ namespace TMPro.Examples
         public void OnPointerEnter(PointerEventData eventData)
         {
             // Check if Mouse Intersects any of the links.
-            int linkIndex = TMP_TextUtilities.FindIntersectingLink(m_TextComponent, eventData.position, null);
+            int linkIndex = TMP_TextUtilities.FindIntersectingLink(m_TextComponent, eventData.position, m_TextComponent.canvas.worldCamera);
 
-            // A null camera fits a Screen Space Overlay canvas. The lookup returns -1 when the
-            // pointer is over no link.
+            // The canvas's camera is null for a Screen Space Overlay canvas. The lookup returns -1
+            // when the pointer is over no link.
             if (linkIndex != -1)// is the mouse over a link?
             {
                 // Setup the Popup Panel GameObject
@@ -64,9 +64,9 @@ namespace TMPro.Examples
                 // Position Popup
                 Vector2 localMousePosition;
                 
-                // Converts the pointer into the canvas's local space. The popup is then sized with
-                // 10 units of padding on the text's preferred size.
-                RectTransformUtility.ScreenPointToLocalPointInRectangle(m_TextComponent.canvas.transform as RectTransform, eventData.position, m_TextComponent.canvas.worldCamera, out localMousePosition);                 
+                // Converts the pointer into this text's local space, where the popup, its child, is
+                // placed. The popup is sized with 10 units of padding on the text's preferred size.
+                RectTransformUtility.ScreenPointToLocalPointInRectangle(transform as RectTransform, eventData.position, m_TextComponent.canvas.worldCamera, out localMousePosition);                 
                 m_TextPopup_RectTransform.anchoredPosition = localMousePosition;
 
                 m_TextPopup_RectTransform.gameObject.SetActive(true);
