@@ -162,7 +162,7 @@ public class BossHeavyController : MonoBehaviour
          {
              if(laughWavePrefab != null)
              {
-                 GameObject laughWave = Instantiate(laughWavePrefab, transform.position, Quaternion.identity);    
+                 Instantiate(laughWavePrefab, transform.position, Quaternion.identity);
                  // Kahkaha Dalgasının kendi scripti olan LaughWave.cs hareketi yönetiyor.
              }
          }

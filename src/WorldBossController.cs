@@ -129,7 +129,7 @@ public class WorldBossController : MonoBehaviour
             {
                  if(laughWavePrefab != null)
                  {
-                     GameObject laughWave = Instantiate(laughWavePrefab, transform.position, Quaternion.identity);
+                     Instantiate(laughWavePrefab, transform.position, Quaternion.identity);
                  }
                  momentumCount = 0; // Saldırı bitince momentum sıfırlanır
             }
