@@ -37,11 +37,11 @@ public class BossAI : MonoBehaviour
             yield return new WaitForSeconds(attackCooldown);
 
             // Rastgele saldırı seç (%20 şans ateş, %80 kahkaha)
-            bool isFireExcess = Random.value < 0.2f; // 0.2f = %20 ihtimal
+            bool isFireAttack = Random.value < 0.2f; // 0.2f = %20 ihtimal
 
             // Random.value below 0.2 picks fire about 20 percent of the time. Otherwise a laugh
             // wave spawns.
-            if(isFireExcess)
+            if(isFireAttack)
             {
                 // YANIK YARAT
                 StartCoroutine(FireStrikeRoutine());

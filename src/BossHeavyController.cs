@@ -149,10 +149,10 @@ public class BossHeavyController : MonoBehaviour
 
     IEnumerator ExecuteCombo()
     {
-         // Integer Random.Range excludes the upper bound, so rule is 1 to 99, and 21 to 99 gives
+         // Integer Random.Range excludes the upper bound, so roll is 1 to 99, and 21 to 99 gives
          // fire on 79 of 99 values.
-         int rule = Random.Range(1, 100); // 1-99 arası
-         if(rule > 20) // %80 ihtimalle ATEŞ (21-99)
+         int roll = Random.Range(1, 100); // 1-99 arası
+         if(roll > 20) // %80 ihtimalle ATEŞ (21-99)
          {
              // The fire strike is started, not awaited, so the 2-second wait below runs alongside
              // it.

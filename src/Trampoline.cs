@@ -57,11 +57,11 @@ public class Trampoline : MonoBehaviour
             if (collision.relativeVelocity.y <= -0.5f)
             {
                 // 1. Gucu Hesapla
-                float cooldownScore = Time.time - playerControl.lastJumpTime; // Onceki ziplamadan ne kadar zaman gecti?
+                float timeSinceLastJump = Time.time - playerControl.lastJumpTime; // Onceki ziplamadan ne kadar zaman gecti?
                 // The force starts at baseForce, which is 300 with the defaults.
                 float force = baseForce;
                 // Eger cooldown suresi icindeyse (pesi pesine basiyorsa)
-                if(cooldownScore < resetTime) 
+                if(timeSinceLastJump < resetTime) 
                 {
                     // With the bonus the force is 300 + 600 = 900, still under the 1200 cap that
                     // the clamp enforces.
@@ -81,14 +81,14 @@ public class Trampoline : MonoBehaviour
                 // Animasyonu baslat
                 if (sr != null) StartCoroutine(AnimasyonOynat());
 
-                // Kamera tremeyi tetikle (Kendi trem yoksa sessizce gecer)
-                KameraTitret cameratrem = FindObjectOfType<KameraTitret>();
+                // Kamera titremesini tetikle (KameraTitret yoksa sessizce gecer)
+                KameraTitret cameraShake = FindObjectOfType<KameraTitret>();
 
                 // Only the first KameraTitret found is shaken. If there is none, there is no
                 // shake.
-                if(cameratrem != null)
+                if(cameraShake != null)
                 {
-                    cameratrem.Titret();
+                    cameraShake.Titret();
                 }
             }
         }

@@ -67,17 +67,17 @@ namespace TMPro.Examples
             }
             else
             {
-                Text m_textMeshPro = this.gameObject.AddComponent<Text>();
-                m_textMeshPro.font = TextMeshFont;
-                m_textMeshPro.fontSize = 48;
+                Text m_text = this.gameObject.AddComponent<Text>();
+                m_text.font = TextMeshFont;
+                m_text.fontSize = 48;
                 
                 for (int j = 0; j < 12; j++)
                 {
-                    m_textMeshPro.text = "Cube - " + j.ToString();
+                    m_text.text = "Cube - " + j.ToString();
                     // Each clone copies the whole object with the text just set, is parented to
                     // the canvas, and is placed at the world origin. This gives Cube - 0 through
                     // Cube - 11. The clone's copy of this script is switched off before its Start.
-                    Instantiate(m_textMeshPro, Vector3.zero, Quaternion.identity, canvas.transform).GetComponent<Benchmark01_UGUI>().enabled = false;
+                    Instantiate(m_text, Vector3.zero, Quaternion.identity, canvas.transform).GetComponent<Benchmark01_UGUI>().enabled = false;
                 }
             }
         }
