@@ -61,7 +61,7 @@ public class EnemyHealth : MonoBehaviour
                     rb.constraints = RigidbodyConstraints2D.None; // Hareketi serbest bırak (Yukarı çıkabilsin)
 
                     // Altın Kural 2: Yukarı Doğru Yay (Sıçrama)
-                    rb.linearVelocity = new Vector2(0, 0); // Önce hızı sıfırla
+                    rb.linearVelocity = Vector2.zero; // Önce hızı sıfırla
                     // Impulse changes the velocity at once, scaled by the body's mass. Velocity is
                     // zeroed just before so every drop hops the same height.
                     rb.AddForce(Vector2.up * 8f, ForceMode2D.Impulse); 

@@ -27,7 +27,7 @@ public class RespawnManager : MonoBehaviour
         else
         {
             // Eğer hiçbir yere dokunmadıysa oyunun en başına atsın
-            player.transform.position = new Vector3(0, 0, 0);
+            player.transform.position = Vector3.zero;
         }
     }
 }

@@ -73,7 +73,7 @@ public class Trampoline : MonoBehaviour
                 force = Mathf.Clamp(force, baseForce, maxForce);
 
                 // 2. Mevcut Hizi Sifirla
-                playerRb.linearVelocity = new Vector2(0f, 0f);
+                playerRb.linearVelocity = Vector2.zero;
 
                 // 3. Zipla!
                 playerRb.AddForce(Vector2.up * force);
